@@ -161,7 +161,7 @@ public class GTGamePlayManager : MonoBehaviour
         }
 
         GVAdsManager.instance.ShowInterstitial();
-        GVAnalyticsManager.instance.LogEvent("Game_Complt_Scr_LvlNo_" + PlayerPrefs.GetInt("LevelNo"));
+        GVAnalyticsManager.instance.LogEvent("Game_Complt_Scr_LvlNo_" + GTSessionManager._selectedLvl);
 
         // Unlocks only when finishing the highest unlocked level. With max 3, finishing level 3
         // stores 4; replaying level 1 leaves 3.

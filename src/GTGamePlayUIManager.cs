@@ -115,12 +115,12 @@ public class GTGamePlayUIManager : MonoBehaviour
         else if(int.Parse(btn.tag) == 1)
         {
             SceneManager.LoadSceneAsync(GTConstants.SceneNames.MENUS);
-        }else if(GTSessionManager._selectedLvl < 14)
+        }else if(GTSessionManager._selectedLvl < 15)
         {
-            // Any other tag moves on. An advanced index below 14 loads that level, and at 14 the
-            // menus load.
+            // Any other tag moves on. An advanced index below 15 loads that level, and at 15 (the
+            // last level finished) the menus load.
             SceneManager.LoadSceneAsync(GTConstants.SceneNames.GAMEPLAY);
-        } else if (GTSessionManager._selectedLvl == 14)
+        } else if (GTSessionManager._selectedLvl == 15)
         {
             SceneManager.LoadSceneAsync(GTConstants.SceneNames.MENUS);
         }
@@ -179,7 +179,7 @@ public class GTGamePlayUIManager : MonoBehaviour
             GTSoundManager.instance_.PlayMusic(GTSoundManager.SoundName.BTNClickSFX);
         }
         GVAdsManager.instance.ShowInterstitial();
-        GVAnalyticsManager.instance.LogEvent("Pause_Button_Clicked_OnLvl_" + PlayerPrefs.GetInt("LevelNo"));
+        GVAnalyticsManager.instance.LogEvent("Pause_Button_Clicked_OnLvl_" + GTSessionManager._selectedLvl);
         _PauseScreen.SetActive(true);
     }
 
