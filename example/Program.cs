@@ -54,7 +54,7 @@ public static class Program
             case "enter" or "exit" when trigger != null:
                 // As physics does, both sides of the trigger get the message.
                 string message = words[0] == "enter" ? "OnTriggerEnter" : "OnTriggerExit";
-                GameObject player = GameObject.Find(GTConstants.kTagPlayer);
+                GameObject player = GameObject.Find("Player");
                 player.SendMessage(message, trigger);
                 target.SendMessage(message, player.GetComponent<Collider>());
                 break;
