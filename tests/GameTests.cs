@@ -144,8 +144,11 @@ public class GameTests
     [Fact]
     public void CompleteScreenReplaysLeavesOrMovesOn()
     {
-        Start(14);
-        Play("click Level15", "click OK", "enter Destination", "wait 1");
+        Start(13);
+        Play("click Level14", "click OK", "enter Destination", "wait 3");
+        Assert.Contains("Scene: Gameplay", Play("click Next"));
+        Assert.Equal(14, GTSessionManager._selectedLvl);
+        Play("click OK", "enter Destination", "wait 1");
         Assert.Contains("Scene: Gameplay", Play("click Replay"));
         Assert.Equal(14, GTSessionManager._selectedLvl);
         Play("click OK", "enter Destination", "wait 1");
