@@ -165,10 +165,10 @@ public class GTGamePlayManager : MonoBehaviour
 
         // Unlocks only when finishing the highest unlocked level. With max 3, finishing level 3
         // stores 4; replaying level 1 leaves 3.
-        int tempMax = PlayerPrefs.GetInt(GTConstants.kKEYMaxUnlockedLvl, 0);
-        if (GTSessionManager._selectedLvl == tempMax)
+        int maxUnlockedLvl = PlayerPrefs.GetInt(GTConstants.kKEYMaxUnlockedLvl, 0);
+        if (GTSessionManager._selectedLvl == maxUnlockedLvl)
         {
-            PlayerPrefs.SetInt(GTConstants.kKEYMaxUnlockedLvl, (tempMax + 1));
+            PlayerPrefs.SetInt(GTConstants.kKEYMaxUnlockedLvl, (maxUnlockedLvl + 1));
         }
         // Advanced here so the complete screen's next button loads it; its replay button subtracts
         // 1 again.

@@ -25,11 +25,11 @@ public class GTLevelSelection : MonoBehaviour
     {
 
         //Update GUI For User
-        int temp = PlayerPrefs.GetInt(GTConstants.kKEYMaxUnlockedLvl, 0);
+        int maxUnlockedLvl = PlayerPrefs.GetInt(GTConstants.kKEYMaxUnlockedLvl, 0);
 
         // Unlocks buttons 0 through max inclusive, capped by the child count. With max 2, the
         // first three buttons open, labeled 1 to 3.
-        for (int i = 0; i <= temp && i < _lvlsBtnsParent.transform.childCount; ++i)
+        for (int i = 0; i <= maxUnlockedLvl && i < _lvlsBtnsParent.transform.childCount; ++i)
         {
             Transform tBtn = _lvlsBtnsParent.transform.GetChild(i);
 
@@ -56,8 +56,7 @@ public class GTLevelSelection : MonoBehaviour
             return;
 
         // The tag holds the zero-based level index.
-        int tempLevelName = int.Parse(btn.tag);
-        GTSessionManager._selectedLvl = tempLevelName;
+        GTSessionManager._selectedLvl = int.Parse(btn.tag);
         if (OnLvlClicked != null)
         {
             OnLvlClicked();
