@@ -40,21 +40,21 @@ public class GTGamePlayManager : MonoBehaviour
     private void OnDisable()
     {
         GTGamePlayUIManager.OnStartGame -= GTGamePlayUIManager_OnStartGame;
-        VEPlayerTriggerHandler.onPlayerRached -= PlayerTriggerHandler_onPlayerRached;
-        LineOfSight.onPlayerDeath -= GrannyTriggerHandler_onPlayerDeath;
+        VEPlayerTriggerHandler.onPlayerRached -= VEPlayerTriggerHandler_onPlayerRached;
+        LineOfSight.onPlayerDeath -= LineOfSight_onPlayerDeath;
     }
 
     private void OnEnable()
     {
         GTGamePlayUIManager.OnStartGame += GTGamePlayUIManager_OnStartGame;
-        VEPlayerTriggerHandler.onPlayerRached += PlayerTriggerHandler_onPlayerRached;
-        LineOfSight.onPlayerDeath += GrannyTriggerHandler_onPlayerDeath;
+        VEPlayerTriggerHandler.onPlayerRached += VEPlayerTriggerHandler_onPlayerRached;
+        LineOfSight.onPlayerDeath += LineOfSight_onPlayerDeath;
     }
 
     /// <summary>
     /// Relies on _currentLevelScript, which is only set once OnStartGame has run.
     /// </summary>
-    void PlayerTriggerHandler_onPlayerRached()
+    void VEPlayerTriggerHandler_onPlayerRached()
     {
         // Clearing the flag ends the countdown loop at its next check.
         _timerFlag = false;
@@ -76,7 +76,7 @@ public class GTGamePlayManager : MonoBehaviour
     }
 
 
-    void GrannyTriggerHandler_onPlayerDeath()
+    void LineOfSight_onPlayerDeath()
     {
         if (VELevelParameters.instance._Granny != null)
             VELevelParameters.instance._Granny.SetActive(false);
@@ -114,11 +114,6 @@ public class GTGamePlayManager : MonoBehaviour
     void Update()
     {
   
-    }
-
-    void updateTimer()
-    {
-        
     }
 
     IEnumerator timerCoroutine()
